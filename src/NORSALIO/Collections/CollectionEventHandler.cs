@@ -1,0 +1,4 @@
+namespace NORSALIO.Collections
+{
+	public delegate void CollectionEventHandler(object sender, CollectionEventArgs e);
+}
