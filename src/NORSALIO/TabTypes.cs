@@ -12,4 +12,12 @@ namespace NORSALIO
 		Automatic = 1,
 		Never = 2
 	}
+
+	internal enum TriangleDrawDirection
+	{
+		LEFT = 1,
+		RIGHT = 2,
+		UP = 3,
+		DOWN = 4
+	}
 }

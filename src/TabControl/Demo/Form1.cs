@@ -18,7 +18,7 @@ namespace TabControl.Demo
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.MainMenu mainMenu1;
-		private ColorTab colorTab1;
+		private NORSALIO.ColorTab colorTab1;
 		private ColorTabPage colorTabPage3;
 		private ColorTabPage colorTabPage4;
 		private ColorTabPage colorTabPage5;
