@@ -201,6 +201,7 @@ namespace NORSALIO
 			}
 			Location = new Point(0, 0);
 			Size = new Size(m_BoxGrid_Rect.Width, m_ClosedHeight);
+			SetStyle(ControlStyles.Selectable, false);
 		}
 		
 		protected override void OnPaint(PaintEventArgs e)
