@@ -78,7 +78,7 @@ namespace NORSALIO
 		public object this[int index]
 		{
 			get { return List[index] as ColorTabPage; }
-			set { List[index] = value; }
+			set { RemoveAt(index); Insert(index, value); }
 		}
 
 		public virtual void RemoveAt(int index)
@@ -88,7 +88,8 @@ namespace NORSALIO
 
 		public virtual void Insert(int index, object value)
 		{
-			List.Insert(index, value);
+			owner.Controls.Add((Control)value);
+			owner.Controls.SetChildIndex((Control)value, index);
 		}
 
 		void System.Collections.IList.Remove(object value)
