@@ -10,8 +10,8 @@ using Xunit;
 namespace NORSALIO.Tests
 {
 	/// <summary>
-	/// Drives the controls as a user's mouse does: the demo's private fields and the controls'
-	/// protected mouse, click and focus handlers are reached by reflection.
+	/// Drives the controls as a user's mouse does: mouse buttons go in as window messages; the demo's
+	/// private fields and the controls' protected click and focus handlers are reached by reflection.
 	/// </summary>
 	static class Ui
 	{
