@@ -143,6 +143,22 @@ namespace NORSALIO.Tests
 			return new Point(2 + index % 8 * 15 + 6, 2 + index / 8 * 11 + 4);
 		}
 
+		static Control Popup(ColorPicker picker)
+		{
+			return Get<Control>(picker, "m_colorPickerPopup");
+		}
+
+		/// <summary>Opens the picker's popup and its color chart; returns where the chart is drawn.</summary>
+		static Rectangle OpenChart(ColorPicker picker)
+		{
+			Control popup = Popup(picker);
+			picker.OpenPopUp();
+			Paint(popup);
+			Click(popup, Center(Get<Rectangle>(popup, "m_DropDownTriangle_Rect")));
+			Paint(popup);
+			return Get<Rectangle>(popup, "m_ColorImage_Dest_Rect");
+		}
+
 		static Color Office(int index)
 		{
 			int[,] colors = Get<int[,]>(new ColorPicker(), "OfficeColors");
@@ -152,22 +168,16 @@ namespace NORSALIO.Tests
 		[Fact]
 		public void EveryPicker_WritesItsColorIntoTheStyleOnCloseUp()
 		{
-			var pickers = new Tuple<string, Func<ColorTabStyle, Color>>[] {
-				Tuple.Create("cpGradStart", (Func<ColorTabStyle, Color>)(s => s.GradientStartColor)),
-				Tuple.Create("cpGradEnd", (Func<ColorTabStyle, Color>)(s => s.GradientEndColor)),
-				Tuple.Create("cpGradSelStart", (Func<ColorTabStyle, Color>)(s => s.GradientStartColorSelected)),
-				Tuple.Create("cpGradSelEnd", (Func<ColorTabStyle, Color>)(s => s.GradientEndColorSelected)),
-				Tuple.Create("cpBackColor", (Func<ColorTabStyle, Color>)(s => s.BackColor)),
-				Tuple.Create("cpBackColorSel", (Func<ColorTabStyle, Color>)(s => s.BackColorSelected)),
-				Tuple.Create("cpForeColor", (Func<ColorTabStyle, Color>)(s => s.ForeColor)),
-				Tuple.Create("cpForeColorSel", (Func<ColorTabStyle, Color>)(s => s.ForeColorSelected)),
-				Tuple.Create("cpSeparatorColor", (Func<ColorTabStyle, Color>)(s => s.SeparatorColor)),
-			};
+			string[] pickers = { "cpGradStart", "cpGradEnd", "cpGradSelStart", "cpGradSelEnd",
+				"cpBackColor", "cpBackColorSel", "cpForeColor", "cpForeColorSel", "cpSeparatorColor" };
+			Func<ColorTabStyle, Color>[] styleColors = {
+				s => s.GradientStartColor, s => s.GradientEndColor, s => s.GradientStartColorSelected, s => s.GradientEndColorSelected,
+				s => s.BackColor, s => s.BackColorSelected, s => s.ForeColor, s => s.ForeColorSelected, s => s.SeparatorColor };
 			for (int i = 0; i < pickers.Length; i++) {
-				ColorPicker picker = Field<ColorPicker>(pickers[i].Item1);
+				ColorPicker picker = Field<ColorPicker>(pickers[i]);
 				picker.OpenPopUp();
-				Click(Get<Control>(picker, "m_colorPickerPopup"), Swatch(i + 9));
-				Assert.Equal(Office(i + 9), pickers[i].Item2(tab.ColorTabStyle));
+				Click(Popup(picker), Swatch(i + 9));
+				Assert.Equal(Office(i + 9), styleColors[i](tab.ColorTabStyle));
 			}
 		}
 
@@ -178,7 +188,7 @@ namespace NORSALIO.Tests
 			int changed = 0, closed = 0;
 			picker.ColorChanged += delegate { changed++; };
 			picker.CloseUp += delegate { closed++; };
-			Control popup = Get<Control>(picker, "m_colorPickerPopup");
+			Control popup = Popup(picker);
 
 			picker.OpenPopUp();
 			Point under = form.PointToClient(picker.PointToScreen(new Point(0, picker.Height + 1)));
@@ -208,7 +218,7 @@ namespace NORSALIO.Tests
 
 			picker.Palette = ColorPicker.ColorPalette.Basic;
 			picker.OpenPopUp();
-			Click(Get<Control>(picker, "m_colorPickerPopup"), Swatch(0));
+			Click(Popup(picker), Swatch(0));
 			Assert.Equal(Color.FromArgb(255, 128, 128), picker.Color);
 		}
 
@@ -218,16 +228,12 @@ namespace NORSALIO.Tests
 			ColorPicker picker = Field<ColorPicker>("cpGradStart");
 			int closed = 0;
 			picker.CloseUp += delegate { closed++; };
-			Control popup = Get<Control>(picker, "m_colorPickerPopup");
+			Control popup = Popup(picker);
 			Assert.True(picker.Focus());
-			picker.OpenPopUp();
-			Paint(popup);
 
-			Click(popup, Center(Get<Rectangle>(popup, "m_DropDownTriangle_Rect")));
+			Rectangle chart = OpenChart(picker);
 			Assert.True(picker.Focused);
 			Assert.Equal(Get<int>(popup, "m_OpenHeight"), popup.Height);
-			Paint(popup);
-			Rectangle chart = Get<Rectangle>(popup, "m_ColorImage_Dest_Rect");
 			Press(popup, new Point(chart.X + 39, chart.Y + 31));
 			Call(popup, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, chart.X, chart.Y + 31, 0));
 			Release(popup, new Point(chart.X, chart.Y + 31));
@@ -252,12 +258,8 @@ namespace NORSALIO.Tests
 		public void AddArrow_FillsTheFiveBoxesInOrderThenWrapsRound()
 		{
 			ColorPicker picker = Field<ColorPicker>("cpGradEnd");
-			Control popup = Get<Control>(picker, "m_colorPickerPopup");
-			picker.OpenPopUp();
-			Paint(popup);
-			Click(popup, Center(Get<Rectangle>(popup, "m_DropDownTriangle_Rect")));
-			Paint(popup);
-			Rectangle chart = Get<Rectangle>(popup, "m_ColorImage_Dest_Rect");
+			Control popup = Popup(picker);
+			Rectangle chart = OpenChart(picker);
 			int[] added = new int[6];
 			for (int i = 0; i < 6; i++) {
 				Click(popup, new Point(chart.X + 15 * i, chart.Y + 31));
@@ -273,7 +275,7 @@ namespace NORSALIO.Tests
 		{
 			ColorPicker picker = Field<ColorPicker>("cpGradEnd");
 			picker.AllowFullOpen = false;
-			Control popup = Get<Control>(picker, "m_colorPickerPopup");
+			Control popup = Popup(picker);
 			picker.OpenPopUp();
 			Paint(popup);
 
