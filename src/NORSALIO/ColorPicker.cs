@@ -137,6 +137,7 @@ namespace NORSALIO
 
 		private void CreateNewColorPickerPopup()
 		{
+			ColorPickerPopup oldPopup = m_colorPickerPopup;
 			switch (m_paletteEnumSelected) {
 				case (ColorPicker.ColorPalette.Office):
 					m_colorPickerPopup = new ColorPickerPopup(OfficeColors, m_AllowFullOpen);
@@ -149,6 +150,14 @@ namespace NORSALIO
 			m_colorPickerPopup.Visible = false;
 			m_colorPickerPopup.ColorChanged += this.OnColorPickerColorChanged;
 			m_colorPickerPopup.CloseUp += this.OnColorPickerCloseUp;
+
+			if (oldPopup != null) {
+				m_colorPickerPopup.Color = oldPopup.Color;
+				m_colorPickerPopup.CustomColors = oldPopup.CustomColors;
+				oldPopup.ColorChanged -= this.OnColorPickerColorChanged;
+				oldPopup.CloseUp -= this.OnColorPickerCloseUp;
+				oldPopup.Dispose();
+			}
 		}
 
 		protected override void OnClick(EventArgs e)

@@ -37,7 +37,8 @@ namespace NORSALIO
 			float blueStep = ((float) (end.B) - (float) (start.B)) / (float) height;
 			for (int count = 0; count < height; count += step)
 			{
-				g.FillRectangle(new SolidBrush(Color.FromArgb((int) startRed, (int) startGreen, (int) startBlue)), step + rect.Left, count + rect.Top, rect.Width, step);
+				using (SolidBrush brush = new SolidBrush(Color.FromArgb((int) startRed, (int) startGreen, (int) startBlue)))
+					g.FillRectangle(brush, step + rect.Left, count + rect.Top, rect.Width, step);
 				if (redStep > 0 && startRed < end.R || redStep < 0 && startRed > end.R)
 				{
 					startRed += redStep;
@@ -65,7 +66,8 @@ namespace NORSALIO
 			float blueStep = ((float) (end.B) - (float) (start.B)) / (float) width;
 			for (int count = 0; count < width; count += step)
 			{
-				g.FillRectangle(new SolidBrush(Color.FromArgb((int) startRed, (int) startGreen, (int) startBlue)), count + rect.Left, rect.Top, step, rect.Height);
+				using (SolidBrush brush = new SolidBrush(Color.FromArgb((int) startRed, (int) startGreen, (int) startBlue)))
+					g.FillRectangle(brush, count + rect.Left, rect.Top, step, rect.Height);
 				if (redStep > 0 && startRed < end.R || redStep < 0 && startRed > end.R)
 				{
 					startRed += redStep;
@@ -92,7 +94,7 @@ namespace NORSALIO
 		internal Color m_SelectedColor;
 		internal Pen m_HoverSelPen = new Pen(Color.White);
 		internal Color m_CustomColor = new Color();
-		internal static bool m_BitmapIsDisplayed;
+		internal bool m_BitmapIsDisplayed;
 		internal Rectangle m_CurrentHoverSel = new Rectangle();
 		internal Rectangle m_PrevHoverSel = new Rectangle();
 		internal Rectangle[] m_CustomColorRect = new Rectangle[5];
@@ -213,8 +215,10 @@ namespace NORSALIO
 			m_CustomColor = Color.Empty;
 			for (int count = 0; count <= m_CurrentPalette.GetUpperBound(0); count++)
 			{
-				m_graphics.FillRectangle(new SolidBrush(Color.FromArgb(m_CurrentPalette[count, 0], m_CurrentPalette[count, 1], m_CurrentPalette[count, 2])), m_ColorBox_Rect);
-				m_graphics.DrawRectangle(new Pen(m_BoxBdrColor), m_ColorBox_Rect);
+				using (SolidBrush brush = new SolidBrush(Color.FromArgb(m_CurrentPalette[count, 0], m_CurrentPalette[count, 1], m_CurrentPalette[count, 2])))
+					m_graphics.FillRectangle(brush, m_ColorBox_Rect);
+				using (Pen pen = new Pen(m_BoxBdrColor))
+					m_graphics.DrawRectangle(pen, m_ColorBox_Rect);
 				IncrementBoxPosition();
 			}
 			if (m_AllowFullOpen)
@@ -223,13 +227,16 @@ namespace NORSALIO
 				{
 					if (m_CustomPalette[count] != 0)
 					{
-						m_graphics.FillRectangle(new SolidBrush(Color.FromArgb(Convert.ToInt32(m_CustomPalette[count]))), m_ColorBox_Rect);
+						using (SolidBrush brush = new SolidBrush(Color.FromArgb(Convert.ToInt32(m_CustomPalette[count]))))
+							m_graphics.FillRectangle(brush, m_ColorBox_Rect);
 					}
 					else
 					{
-						m_graphics.FillRectangle(new SolidBrush(m_BackColor), m_ColorBox_Rect);
+						using (SolidBrush brush = new SolidBrush(m_BackColor))
+							m_graphics.FillRectangle(brush, m_ColorBox_Rect);
 					}
-					m_graphics.DrawRectangle(new Pen(m_BoxBdrColor), m_ColorBox_Rect);
+					using (Pen pen = new Pen(m_BoxBdrColor))
+						m_graphics.DrawRectangle(pen, m_ColorBox_Rect);
 					m_CustomColorRect[count] = m_ColorBox_Rect;
 					IncrementBoxPosition();
 				}
@@ -237,7 +244,8 @@ namespace NORSALIO
 				DrawTriangle(m_graphics, m_AddToCustomColors_Rect, (int) TriangleDrawDirection.RIGHT);
 				IncrementBoxPosition();
 				m_CustomColorViewBox = m_ColorBox_Rect;
-				m_graphics.DrawRectangle(new Pen(m_BoxBdrColor), m_CustomColorViewBox);
+				using (Pen pen = new Pen(m_BoxBdrColor))
+					m_graphics.DrawRectangle(pen, m_CustomColorViewBox);
 				m_DropDownTriangle_Rect.X = m_BoxGrid_Rect.Width - m_DropDownTriangle_Rect.Width - 4;
 				m_DropDownTriangle_Rect.Y = m_BoxGrid_Rect.Height;
 				DrawTriangle(m_graphics, m_DropDownTriangle_Rect, (int) TriangleDrawDirection.DOWN);
@@ -247,11 +255,14 @@ namespace NORSALIO
 				m_ColorImage_Dest_Rect.Height = m_ColorImage_Rect.Height;
 				Assembly assem = Assembly.GetExecutingAssembly();
 				String[] names = assem.GetManifestResourceNames();
-				m_ColorBitmap = new Bitmap(assem.GetManifestResourceStream(names[0]));
+				if (m_ColorBitmap == null)
+					m_ColorBitmap = new Bitmap(assem.GetManifestResourceStream(names[0]));
 				m_graphics.DrawImage(m_ColorBitmap, m_ColorImage_Dest_Rect, m_ColorImage_Rect, GraphicsUnit.Pixel);
-				m_graphics.DrawRectangle(new Pen(m_BoxBdrColor), m_ColorImage_Dest_Rect);
+				using (Pen pen = new Pen(m_BoxBdrColor))
+					m_graphics.DrawRectangle(pen, m_ColorImage_Dest_Rect);
 			}
-			m_graphics.DrawRectangle(new Pen(m_BdrColor), 0, 0, Width - 1, Height - 1);
+			using (Pen pen = new Pen(m_BdrColor))
+				m_graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
 			e.Graphics.DrawImage(m_bmp, 0, 0);
 		}
 		
@@ -290,7 +301,8 @@ namespace NORSALIO
 				g = CreateGraphics();
 				if (m_DropDownTriangle_Rect.Contains(e.X, e.Y))
 				{
-					g.DrawRectangle(new Pen(m_BoxBdrColor), m_PrevHoverSel);
+					using (Pen pen = new Pen(m_BoxBdrColor))
+						g.DrawRectangle(pen, m_PrevHoverSel);
 					if (!m_BitmapIsDisplayed)
 					{
 						bdrColor = m_BackColor;
@@ -304,7 +316,8 @@ namespace NORSALIO
 						DrawTriangle(g, m_DropDownTriangle_Rect, (int) TriangleDrawDirection.DOWN);
 					}
 					m_BitmapIsDisplayed = ! m_BitmapIsDisplayed;
-					g.DrawLine(new Pen(bdrColor), 1, m_ClosedHeight - 1, Width - 2, m_ClosedHeight - 1);
+					using (Pen pen = new Pen(bdrColor))
+						g.DrawLine(pen, 1, m_ClosedHeight - 1, Width - 2, m_ClosedHeight - 1);
 				}
 				if (m_CustomColorViewBox.Contains(e.X, e.Y))
 				{
@@ -313,6 +326,10 @@ namespace NORSALIO
 				}
 				if (m_AddToCustomColors_Rect.Contains(e.X, e.Y))
 				{
+					if (m_NextCustomColorBox == -1 && Array.IndexOf(m_CustomPalette, 0) == -1)
+					{
+						m_NextCustomColorBox = 0;
+					}
 					if (m_NextCustomColorBox == -1)
 					{
 						for (int count = 0; count <= m_CustomPalette.GetUpperBound(0); count++)
@@ -320,7 +337,8 @@ namespace NORSALIO
 							if (m_CustomPalette[count] == 0)
 							{
 								m_CustomPalette[count] = m_CustomColor.ToArgb();
-								g.FillRectangle(new SolidBrush(m_CustomColor), ReduceRectangleSize(m_CustomColorRect[count]));
+								using (SolidBrush brush = new SolidBrush(m_CustomColor))
+									g.FillRectangle(brush, ReduceRectangleSize(m_CustomColorRect[count]));
 								m_NextCustomColorBox = count + 1;
 								break;
 							}
@@ -329,7 +347,8 @@ namespace NORSALIO
 					else
 					{
 						m_CustomPalette[m_NextCustomColorBox] = m_CustomColor.ToArgb();
-						g.FillRectangle(new SolidBrush(m_CustomColor), ReduceRectangleSize(m_CustomColorRect[m_NextCustomColorBox]));
+						using (SolidBrush brush = new SolidBrush(m_CustomColor))
+							g.FillRectangle(brush, ReduceRectangleSize(m_CustomColorRect[m_NextCustomColorBox]));
 						m_NextCustomColorBox = m_NextCustomColorBox + 1;
 					}
 					if (m_NextCustomColorBox == m_CustomPalette.GetUpperBound(0) + 1)
@@ -352,6 +371,19 @@ namespace NORSALIO
 		
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				if (m_bmp != null)
+				{
+					m_graphics.Dispose();
+					m_bmp.Dispose();
+				}
+				if (m_ColorBitmap != null)
+				{
+					m_ColorBitmap.Dispose();
+				}
+				m_HoverSelPen.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 		
@@ -420,7 +452,8 @@ namespace NORSALIO
 		{
 			Graphics g;
 			g = CreateGraphics();
-			g.DrawRectangle(new Pen(this.m_BoxBdrColor), this.m_PrevHoverSel);
+			using (Pen pen = new Pen(this.m_BoxBdrColor))
+				g.DrawRectangle(pen, this.m_PrevHoverSel);
 			if (m_BoxGrid_Rect.Contains(e.X, e.Y))
 			{
 				GetCellIndex(e.X, e.Y);
@@ -434,7 +467,8 @@ namespace NORSALIO
 				{
 					m_SelectedColor = m_ColorBitmap.GetPixel(e.X - m_ColorImage_Dest_Rect.X, e.Y - m_ColorImage_Dest_Rect.Y);
 					m_CustomColor = m_SelectedColor;
-					g.FillRectangle(new SolidBrush(m_SelectedColor), ReduceRectangleSize(m_CustomColorViewBox));
+					using (SolidBrush brush = new SolidBrush(m_SelectedColor))
+						g.FillRectangle(brush, ReduceRectangleSize(m_CustomColorViewBox));
 				}
 				if (m_CustomColorViewBox.Contains(e.X, e.Y))
 				{
@@ -480,7 +514,7 @@ namespace NORSALIO
 			m_cellIndex = m_currentRow * (m_numCols - 1) + ((m_numCols - 1) - ((m_numCols - 1) - m_currentCol)) + m_currentRow;
 			if (m_cellIndex > m_CurrentPalette.GetUpperBound(0))
 			{
-				m_currentCol = (int) (System.Math.IEEERemainder((double) (m_CurrentPalette.GetUpperBound(0)), (m_numCols)));
+				m_currentCol = m_CurrentPalette.GetUpperBound(0) % m_numCols;
 				m_currentRow = m_numRows - 1;
 				m_cellIndex = m_CurrentPalette.GetUpperBound(0);
 			}
@@ -498,6 +532,11 @@ namespace NORSALIO
 			if (m_bmp == null || m_bmp.Width != Width || m_bmp.Height != Height)
 			{
 				//If the instance of m_bmp is not initialised, or is the wrong width or height, then re-size!
+				if (m_bmp != null)
+				{
+					m_graphics.Dispose();
+					m_bmp.Dispose();
+				}
 				m_bmp = new Bitmap(Width, Height);
 				m_graphics = Graphics.FromImage(m_bmp);
 			}
@@ -529,8 +568,10 @@ namespace NORSALIO
 					arrowPoints[2] = new Point(rectangle.X + rectangle.Width / 2, rectangle.Y + rectangle.Height);
 					break;
 			}
-			graphicsObject.FillRectangle(new SolidBrush(m_BackColor), rectangle);
-			graphicsObject.FillPolygon(new SolidBrush(Color.Black), arrowPoints);
+			using (SolidBrush brush = new SolidBrush(m_BackColor))
+				graphicsObject.FillRectangle(brush, rectangle);
+			using (SolidBrush brush = new SolidBrush(Color.Black))
+				graphicsObject.FillPolygon(brush, arrowPoints);
 		}
 		
 		private void DrawArrow(Graphics graphicsObject, Rectangle rectangle, int drawDirection)
@@ -555,8 +596,10 @@ namespace NORSALIO
 				case (int) TriangleDrawDirection.DOWN:
 					break;
 			}
-			graphicsObject.FillRectangle(new SolidBrush(m_BackColor), rectangle);
-			graphicsObject.FillPolygon(new SolidBrush(Color.Black), arrowPoints);
+			using (SolidBrush brush = new SolidBrush(m_BackColor))
+				graphicsObject.FillRectangle(brush, rectangle);
+			using (SolidBrush brush = new SolidBrush(Color.Black))
+				graphicsObject.FillPolygon(brush, arrowPoints);
 		}
 	}
 }

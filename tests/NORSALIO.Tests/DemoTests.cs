@@ -268,13 +268,25 @@ namespace NORSALIO.Tests
 			}
 			Assert.Equal(6, added.Distinct().Count());
 			Assert.Equal(new[] { added[5], added[1], added[2], added[3], added[4] }, picker.CustomColors);
+
+			picker = Field<ColorPicker>("cpGradSelStart");
+			picker.CustomColors = new[] { 1, 2, 3, 4, 5 };
+			popup = Popup(picker);
+			chart = OpenChart(picker);
+			Click(popup, new Point(chart.X, chart.Y + 31));
+			Click(popup, Center(Get<Rectangle>(popup, "m_AddToCustomColors_Rect")));
+			Assert.Equal(new[] { Color.Red.ToArgb(), 2, 3, 4, 5 }, picker.CustomColors);
 		}
 
 		[Fact]
 		public void WithoutAllowFullOpen_ThePopupIsThePaletteAlone()
 		{
 			ColorPicker picker = Field<ColorPicker>("cpGradEnd");
+			picker.Color = Color.Red;
+			picker.CustomColors = new[] { 1, 2, 3, 4, 5 };
 			picker.AllowFullOpen = false;
+			Assert.Equal(Color.Red, picker.Color);
+			Assert.Equal(new[] { 1, 2, 3, 4, 5 }, picker.CustomColors);
 			Control popup = Popup(picker);
 			picker.OpenPopUp();
 			Paint(popup);
