@@ -383,19 +383,24 @@ namespace NORSALIO
 							Gradient.FillRectangle(e.Graphics, gradientRect, _TabStyle.GradientEndColor, _TabStyle.GradientStartColor, 0);
 						}
 					} else {
-						e.Graphics.FillRectangle(new SolidBrush(_TabStyle.BackColor), gradientRect);
+						using (SolidBrush brush = new SolidBrush(_TabStyle.BackColor))
+							e.Graphics.FillRectangle(brush, gradientRect);
 					}
 
 					if (_TabStyle.ShowSeparator) {
-						e.Graphics.FillRectangle(new SolidBrush(_TabStyle.SeparatorColor), currentPosition + tabWidth - 1, y + 3, 1, _TabHeight - 6);
+						using (SolidBrush brush = new SolidBrush(_TabStyle.SeparatorColor))
+							e.Graphics.FillRectangle(brush, currentPosition + tabWidth - 1, y + 3, 1, _TabHeight - 6);
 					}
 
 					if (showImage) {
 						//draw the image in it respective positon
-						DrawImage(e.Graphics, new Rectangle(currentPosition + 3, y + 2, 16, 16), (Bitmap)this._ImageList.Images[tab.ImageIndex], true);
-						StringTools.DrawCenteredText(tab.TabText, new SolidBrush(_TabStyle.ForeColor), _TabStyle.Font, e.Graphics, new Rectangle(currentPosition + 6, y, tabWidth, _TabHeight - 2));
+						using (Bitmap image = (Bitmap)this._ImageList.Images[tab.ImageIndex])
+							DrawImage(e.Graphics, new Rectangle(currentPosition + 3, y + 2, 16, 16), image, true);
+						using (SolidBrush brush = new SolidBrush(_TabStyle.ForeColor))
+							StringTools.DrawCenteredText(tab.TabText, brush, _TabStyle.Font, e.Graphics, new Rectangle(currentPosition + 6, y, tabWidth, _TabHeight - 2));
 					} else {
-						StringTools.DrawCenteredText(tab.TabText, new SolidBrush(_TabStyle.ForeColor), _TabStyle.Font, e.Graphics, new Rectangle(currentPosition, y , tabWidth, _TabHeight - 2));
+						using (SolidBrush brush = new SolidBrush(_TabStyle.ForeColor))
+							StringTools.DrawCenteredText(tab.TabText, brush, _TabStyle.Font, e.Graphics, new Rectangle(currentPosition, y , tabWidth, _TabHeight - 2));
 					}
 				} else {
 					gradientRect = new Rectangle(currentPosition - 1, y, tabWidth, _TabHeight);
@@ -407,7 +412,8 @@ namespace NORSALIO
 							Gradient.FillRectangle(e.Graphics, gradientRect, _TabStyle.GradientEndColorSelected, _TabStyle.GradientStartColorSelected, 0);
 						}
 					} else {
-						e.Graphics.FillRectangle(new SolidBrush(_TabStyle.BackColorSelected), gradientRect);
+						using (SolidBrush brush = new SolidBrush(_TabStyle.BackColorSelected))
+							e.Graphics.FillRectangle(brush, gradientRect);
 					}
 
 					if (currentPosition != 0)
@@ -428,10 +434,13 @@ namespace NORSALIO
 					}
 
 					if (showImage) {
-						DrawImage(e.Graphics, new Rectangle(currentPosition + 3, y + 2, 16, 16), (Bitmap)this._ImageList.Images[tab.ImageIndex], true);
-						StringTools.DrawCenteredText(tab.TabText, new SolidBrush(_TabStyle.ForeColorSelected), _TabStyle.FontSelected, e.Graphics, new Rectangle(currentPosition + 6, y, tabWidth, _TabHeight - 2));
+						using (Bitmap image = (Bitmap)this._ImageList.Images[tab.ImageIndex])
+							DrawImage(e.Graphics, new Rectangle(currentPosition + 3, y + 2, 16, 16), image, true);
+						using (SolidBrush brush = new SolidBrush(_TabStyle.ForeColorSelected))
+							StringTools.DrawCenteredText(tab.TabText, brush, _TabStyle.FontSelected, e.Graphics, new Rectangle(currentPosition + 6, y, tabWidth, _TabHeight - 2));
 					} else {
-						StringTools.DrawCenteredText(tab.TabText, new SolidBrush(_TabStyle.ForeColorSelected), _TabStyle.FontSelected, e.Graphics, new Rectangle(currentPosition, y, tabWidth, _TabHeight - 2));
+						using (SolidBrush brush = new SolidBrush(_TabStyle.ForeColorSelected))
+							StringTools.DrawCenteredText(tab.TabText, brush, _TabStyle.FontSelected, e.Graphics, new Rectangle(currentPosition, y, tabWidth, _TabHeight - 2));
 					}
 				}
 				_BoundingBoxes.Add(new BoundingBox(tab, currentPosition, y, tabWidth, _TabHeight));
@@ -452,14 +461,19 @@ namespace NORSALIO
 				}
 
 				if (_TabStyle.ShowGradient) {
-					e.Graphics.FillRectangle(new SolidBrush(_TabStyle.GradientEndColorSelected), 0, _TabHeight, this.Width, this.Height - _TabHeight);
+					using (SolidBrush brush = new SolidBrush(_TabStyle.GradientEndColorSelected))
+						e.Graphics.FillRectangle(brush, 0, _TabHeight, this.Width, this.Height - _TabHeight);
 				} else {
-					e.Graphics.FillRectangle(new SolidBrush(_TabStyle.BackColorSelected), 0, _TabHeight, this.Width, this.Height - _TabHeight);
+					using (SolidBrush brush = new SolidBrush(_TabStyle.BackColorSelected))
+						e.Graphics.FillRectangle(brush, 0, _TabHeight, this.Width, this.Height - _TabHeight);
 				}
 
-				e.Graphics.DrawLine(new Pen(Color.Black), 0, _TabHeight, 0, this.Bottom - 1);
-				e.Graphics.DrawLine(new Pen(_TabStyle.BorderColor), 0, this.Bottom - 1, this.Right - 1, this.Bottom - 1);
-				e.Graphics.DrawLine(new Pen(_TabStyle.BorderColor), this.Right - 1, this.Bottom - 1, this.Right - 1, _TabHeight);
+				using (Pen pen = new Pen(Color.Black))
+					e.Graphics.DrawLine(pen, 0, _TabHeight, 0, this.Height - 1);
+				using (Pen pen = new Pen(_TabStyle.BorderColor))
+					e.Graphics.DrawLine(pen, 0, this.Height - 1, this.Width - 1, this.Height - 1);
+				using (Pen pen = new Pen(_TabStyle.BorderColor))
+					e.Graphics.DrawLine(pen, this.Width - 1, this.Height - 1, this.Width - 1, _TabHeight);
 			} else {
 				if (_TabStyle.ShowGradient) {
 					gradientRect = new Rectangle(currentPosition - 1, y + 1, remainderWidth, _TabHeight - 1);
@@ -474,15 +488,22 @@ namespace NORSALIO
 				}
 
 				if (_TabStyle.ShowGradient) {
-					e.Graphics.FillRectangle(new SolidBrush(_TabStyle.GradientEndColorSelected), 0, 0, this.Width, this.Height - _TabHeight);
+					using (SolidBrush brush = new SolidBrush(_TabStyle.GradientEndColorSelected))
+						e.Graphics.FillRectangle(brush, 0, 0, this.Width, this.Height - _TabHeight);
 				} else {
-					e.Graphics.FillRectangle(new SolidBrush(_TabStyle.BackColorSelected), 0, 0, this.Width, this.Height - _TabHeight);
+					using (SolidBrush brush = new SolidBrush(_TabStyle.BackColorSelected))
+						e.Graphics.FillRectangle(brush, 0, 0, this.Width, this.Height - _TabHeight);
 				}
 
-				e.Graphics.DrawLine(new Pen(Color.Black), 0, 0, 0, this.Bottom - _TabHeight);
-				e.Graphics.DrawLine(new Pen(_TabStyle.BorderColor), 0, 0, this.Right - 1, 0);
-				e.Graphics.DrawLine(new Pen(_TabStyle.BorderColor), this.Right - 1, 0, this.Right - 1, this.Bottom - _TabHeight);
+				using (Pen pen = new Pen(Color.Black))
+					e.Graphics.DrawLine(pen, 0, 0, 0, this.Height - _TabHeight);
+				using (Pen pen = new Pen(_TabStyle.BorderColor))
+					e.Graphics.DrawLine(pen, 0, 0, this.Width - 1, 0);
+				using (Pen pen = new Pen(_TabStyle.BorderColor))
+					e.Graphics.DrawLine(pen, this.Width - 1, 0, this.Width - 1, this.Height - _TabHeight);
 			}
+			backBrush.Dispose();
+			borderBrush.Dispose();
 
 			//handle the tab selector
 			if (this.ShowTabSelector != NORSALIO.ShowTabSelector.Never) {
@@ -499,6 +520,7 @@ namespace NORSALIO
 				ia.SetColorKey(bmp.GetPixel(0, 0), bmp.GetPixel(0, 0));
 
 			g.DrawImage(bmp, r, 0, 0, bmp.Width, bmp.Height, GraphicsUnit.Pixel, ia);
+			ia.Dispose();
 		}
 
 		private void OnPaintTabSelector(Graphics g, int y)
@@ -515,10 +537,12 @@ namespace NORSALIO
 				}
 			} else {
 				if (_TabPosition == NORSALIO.ColorTabPosition.Top) {
-					g.FillRectangle(new SolidBrush(_TabStyle.BackColor), tabBounds);
+					using (SolidBrush brush = new SolidBrush(_TabStyle.BackColor))
+						g.FillRectangle(brush, tabBounds);
 				} else {
 					tabBounds.Y += 1;
-					g.FillRectangle(new SolidBrush(_TabStyle.BackColor), tabBounds);
+					using (SolidBrush brush = new SolidBrush(_TabStyle.BackColor))
+						g.FillRectangle(brush, tabBounds);
 				}
 			}
 
@@ -526,7 +550,8 @@ namespace NORSALIO
 			_BoundingBoxes.Add(new BoundingBox("TabSelector", tabBounds));
 
 			//draw border
-			g.DrawRectangle(new Pen(_TabStyle.BorderColor), tabBounds);
+			using (Pen pen = new Pen(_TabStyle.BorderColor))
+				g.DrawRectangle(pen, tabBounds);
 
 			//draw arrow
 			int n = tabBounds.Width / 4;
@@ -593,7 +618,7 @@ namespace NORSALIO
 						Math.Min(this.Parent.Height - this.Top, (list.Rows.Count + 1) * 17) + 2
 					);
 				} else {
-					height = Math.Min(this.Parent.Height - this.Top, (list.Rows.Count + 1) * 17);
+					height = Math.Min(this.Bottom - _TabHeight, (list.Rows.Count + 1) * 17);
 					_TabSelector.Bounds = new Rectangle(
 						this.Right - 100 - 2,
 						this.Bottom - _TabHeight - height,

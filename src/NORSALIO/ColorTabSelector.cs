@@ -75,6 +75,8 @@ namespace NORSALIO
 			set
 			{
 				_DataSource = value;
+				//clear the selectedrow
+				_SelectedRow = -1;
 				OnDataSourceChanged();
 			}
 		}
@@ -175,18 +177,16 @@ namespace NORSALIO
 			if (DataSource == null)
 				return;
 
+			_ScrollBar.Value = 0;
+
 			if ((DataSource.Rows.Count + 1) * _RowHeight <= this.Height)
 				_ScrollBar.Visible = false;
 			else
 			{
 				_ScrollBar.Visible = true;
 
-				_ScrollBar.Value = 0;
 				_ScrollBar.LargeChange = 1;
 				_ScrollBar.Maximum = RowCount - 1;
-				
-				//clear the selectedrow
-				_SelectedRow = -1;
 			}
 		}
 
@@ -237,7 +237,8 @@ namespace NORSALIO
 				this.OnPaintColumns(e);
 				this.OnPaintRows(e);
 			}
-			e.Graphics.DrawRectangle(new Pen(_BorderColor), new Rectangle(0, 0, this.Width - 1, this.Height - 1));
+			using (Pen pen = new Pen(_BorderColor))
+				e.Graphics.DrawRectangle(pen, new Rectangle(0, 0, this.Width - 1, this.Height - 1));
 		}
 
 		protected virtual void OnPaintColumns(PaintEventArgs e)
@@ -250,12 +251,15 @@ namespace NORSALIO
 				if (_ShowGradient)
 					Gradient.FillRectangle(e.Graphics, rect, this._GradientStartColor, this._GradientEndColor, 1);
 				else
-					e.Graphics.FillRectangle(new SolidBrush(this._HeaderBackColor), rect);
+					using (SolidBrush brush = new SolidBrush(this._HeaderBackColor))
+						e.Graphics.FillRectangle(brush, rect);
 
-				StringTools.DrawCenteredText(column.HeaderText, new SolidBrush(this.HeaderForeColor), 
-					this.HeaderFont, e.Graphics, rect);
+				using (SolidBrush brush = new SolidBrush(this.HeaderForeColor))
+					StringTools.DrawCenteredText(column.HeaderText, brush, 
+						this.HeaderFont, e.Graphics, rect);
 
-				e.Graphics.DrawRectangle(new Pen(_BorderColor), rect);
+				using (Pen pen = new Pen(_BorderColor))
+					e.Graphics.DrawRectangle(pen, rect);
 			}
 		}
 
@@ -283,16 +287,18 @@ namespace NORSALIO
 					if (this._ScrollBar.Visible)
 					{
 						selectedRowRect = new Rectangle(0, yOffset, this.Width - this._ScrollBar.Width, this._RowHeight);
-						selectedRowRect.Width = this.Width - this.BorderSize * 2;
+						selectedRowRect.Width -= this.BorderSize * 2;
 					}
 					else
 						selectedRowRect = new Rectangle(0, yOffset, this.Width, this._RowHeight);
 
-					e.Graphics.DrawRectangle(new Pen(this.SelectionBorderColor), selectedRowRect);
+					using (Pen pen = new Pen(this.SelectionBorderColor))
+						e.Graphics.DrawRectangle(pen, selectedRowRect);
 				}
 				else
-					e.Graphics.FillRectangle(new SolidBrush(this._RowSeparatorColor), 0, yOffset + this._RowHeight - 1, 
-						this.Width, 1);
+					using (SolidBrush brush = new SolidBrush(this._RowSeparatorColor))
+						e.Graphics.FillRectangle(brush, 0, yOffset + this._RowHeight - 1, 
+							this.Width, 1);
 
 				//update counters
 				yOffset += this._RowHeight;
@@ -301,8 +307,9 @@ namespace NORSALIO
 			}
 
 			//fill in empty space (caused by uneven row divisions)
-			e.Graphics.FillRectangle(new SolidBrush(SystemColors.ControlDark), new Rectangle(
-				0, yOffset, Width, Height - yOffset));
+			using (SolidBrush brush = new SolidBrush(SystemColors.ControlDark))
+				e.Graphics.FillRectangle(brush, new Rectangle(
+					0, yOffset, Width, Height - yOffset));
 		}
 		#endregion
 
@@ -315,6 +322,7 @@ namespace NORSALIO
 		{
 			base.OnResize (e);
 			this._ScrollBar.Bounds = new Rectangle(this.Width - this._ScrollBar.Width , 0, this._ScrollBar.Width ,this.Height );
+			OnDataSourceChanged();
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)

@@ -43,21 +43,25 @@ namespace NORSALIO
 		public virtual void OnPaint(ColorTabSelector list, DataRow row, 
 			PaintEventArgs e, Rectangle bounds)
 		{
-			e.Graphics.FillRectangle(new SolidBrush(list.BackColor), bounds);
+			using (SolidBrush brush = new SolidBrush(list.BackColor))
+				e.Graphics.FillRectangle(brush, bounds);
 			bounds.Inflate(-2, -1);
 
-			e.Graphics.DrawString(row[dataMember].ToString(), list.Font, 
-				new SolidBrush(Color.Black), bounds);
+			using (SolidBrush brush = new SolidBrush(Color.Black))
+				e.Graphics.DrawString(row[dataMember].ToString(), list.Font, 
+					brush, bounds);
 		}
 
 		public virtual void OnPaintSelected(ColorTabSelector list, DataRow row, 
 			PaintEventArgs e, Rectangle bounds)
 		{
-			e.Graphics.FillRectangle(new SolidBrush(list.SelectionBackColor), bounds);
+			using (SolidBrush brush = new SolidBrush(list.SelectionBackColor))
+				e.Graphics.FillRectangle(brush, bounds);
 			bounds.Inflate(-2, -1);
 
-			e.Graphics.DrawString(row[dataMember].ToString(), list.Font, 
-				new SolidBrush(list.SelectionForeColor), bounds);
+			using (SolidBrush brush = new SolidBrush(list.SelectionForeColor))
+				e.Graphics.DrawString(row[dataMember].ToString(), list.Font, 
+					brush, bounds);
 		}
 	}
 }

@@ -27,10 +27,12 @@ namespace NORSALIO
 			points[1] = new Point(right, point.Y);
 			points[2] = new Point(point.X, bottom);
 			points[3] = new Point(left, point.Y);
-			g.FillPolygon(new SolidBrush(color), points);
+			using (SolidBrush brush = new SolidBrush(color))
+				g.FillPolygon(brush, points);
 
 			if (showBorder)
-				g.DrawPolygon(new Pen(borderColor), points);
+				using (Pen pen = new Pen(borderColor))
+					g.DrawPolygon(pen, points);
 		}
 
 		//Triangle
@@ -44,10 +46,12 @@ namespace NORSALIO
 			points[0] = new Point(point.X, top);
 			points[1] = new Point(left, bottom);
 			points[2] = new Point(right, bottom);
-			g.FillPolygon(new SolidBrush(color), points);
+			using (SolidBrush brush = new SolidBrush(color))
+				g.FillPolygon(brush, points);
 
 			if (showBorder)
-				g.DrawPolygon(new Pen(borderColor), points);
+				using (Pen pen = new Pen(borderColor))
+					g.DrawPolygon(pen, points);
 		}
 
 		//Square
@@ -61,10 +65,12 @@ namespace NORSALIO
 		internal static void SquareAtPoint(Graphics g, Point point, Size size, Color color, bool showBorder, Color borderColor)
 		{
 			Rectangle rct = new Rectangle(point.X - size.Width / 2, point.Y - size.Height / 2, size.Width, size.Height);
-			g.FillRectangle(new SolidBrush(color), rct);
+			using (SolidBrush brush = new SolidBrush(color))
+				g.FillRectangle(brush, rct);
 
 			if (showBorder)
-				g.DrawRectangle(new Pen(borderColor), rct);
+				using (Pen pen = new Pen(borderColor))
+					g.DrawRectangle(pen, rct);
 		}
 
 		//Circle
@@ -78,10 +84,12 @@ namespace NORSALIO
 		internal static void CircleAtPoint(Graphics g, Point point, Size size, Color color, bool showBorder, Color borderColor)
 		{
 			Rectangle rct = new Rectangle(point.X - size.Width / 2, point.Y - size.Height / 2, size.Width, size.Height);
-			g.FillEllipse(new SolidBrush(color), rct);
+			using (SolidBrush brush = new SolidBrush(color))
+				g.FillEllipse(brush, rct);
 
 			if (showBorder)
-				g.DrawEllipse(new Pen(borderColor), rct);
+				using (Pen pen = new Pen(borderColor))
+					g.DrawEllipse(pen, rct);
 		}
 
 
@@ -119,7 +127,8 @@ namespace NORSALIO
 					break;
 
 			}
-			graphicsObject.FillPolygon(new SolidBrush(color), trianglePoints );
+			using (SolidBrush brush = new SolidBrush(color))
+				graphicsObject.FillPolygon(brush, trianglePoints );
 				
 		}
 
@@ -154,7 +163,8 @@ namespace NORSALIO
 					arrowPoints[7] = new Point(rectangle.X + rectangle.Width / 3, rectangle.Y);
 					break;
 			}
-			graphicsObject.FillPolygon(new SolidBrush(color), arrowPoints);	
+			using (SolidBrush brush = new SolidBrush(color))
+				graphicsObject.FillPolygon(brush, arrowPoints);	
 		}
 	}
 }

@@ -95,17 +95,22 @@ namespace NORSALIO.Tests
 			Assert.Null(boxes.HitTest(100, 5));
 		}
 
-		ColorTabSelector Selector(int height, int rows)
+		static DataTable List(int rows)
 		{
 			DataTable list = new DataTable();
 			list.Columns.Add("TabName", typeof(string));
 			for (int i = 0; i < rows; i++)
 				list.Rows.Add("Tab " + i);
+			return list;
+		}
+
+		ColorTabSelector Selector(int height, int rows)
+		{
 			ColorTabSelector selector = new ColorTabSelector { Bounds = new Rectangle(0, 0, 100, height) };
 			form.Controls.Add(selector);
 			selector.BeginInit();
 			selector.ColorTabList.Add(new ColorTabSelectorItem("Select Tab", new Rectangle(0, 0, 100, 17), "TabName"));
-			selector.DataSource = list;
+			selector.DataSource = List(rows);
 			selector.EndInit();
 			return selector;
 		}
@@ -113,7 +118,11 @@ namespace NORSALIO.Tests
 		[Fact]
 		public void TabSelector_HitTestFollowsTheScrollBarAndSkipsTheHeader()
 		{
-			Assert.False(Get<VScrollBar>(Selector(70, 3), "_ScrollBar").Visible);
+			ColorTabSelector shrunk = Selector(70, 3);
+			Assert.False(Get<VScrollBar>(shrunk, "_ScrollBar").Visible);
+			shrunk.Height = 50;
+			Assert.True(Get<VScrollBar>(shrunk, "_ScrollBar").Visible);
+			Assert.Equal(2, Get<VScrollBar>(shrunk, "_ScrollBar").Maximum);
 
 			ColorTabSelector selector = Selector(60, 5);
 			VScrollBar scrollBar = Get<VScrollBar>(selector, "_ScrollBar");
@@ -128,6 +137,13 @@ namespace NORSALIO.Tests
 			Assert.Equal(3, selector.HitTest(20));
 			Assert.Equal(4, selector.HitTest(40));
 			Assert.Equal(-1, selector.HitTest(55));
+
+			selector.SelectedRow = 4;
+			selector.DataSource = List(2);
+			Assert.False(scrollBar.Visible);
+			Assert.Equal(0, selector.TopRowIndex);
+			Assert.Equal(-1, selector.SelectedRow);
+			Assert.Equal(0, selector.HitTest(20));
 		}
 	}
 }
