@@ -185,8 +185,8 @@ namespace NORSALIO
 			m_AllowFullOpen = AllowFullOpen;
 			m_BitmapIsDisplayed = false;
 			m_NextCustomColorBox = -1;
-			m_numRows = (int) (System.Math.Floor((double) (m_CurrentPalette.GetUpperBound(0) / 8)));
-			if (m_numRows * 8 < (m_CurrentPalette.GetUpperBound(0) + 1))
+			m_numRows = (int) (System.Math.Floor((double) (m_CurrentPalette.GetUpperBound(0) / m_numCols)));
+			if (m_numRows * m_numCols < (m_CurrentPalette.GetUpperBound(0) + 1))
 			{
 				m_numRows = m_numRows + 1;
 			}
@@ -241,14 +241,14 @@ namespace NORSALIO
 					IncrementBoxPosition();
 				}
 				m_AddToCustomColors_Rect = m_ColorBox_Rect;
-				DrawTriangle(m_graphics, m_AddToCustomColors_Rect, (int) TriangleDrawDirection.RIGHT);
+				DrawTriangle(m_graphics, m_AddToCustomColors_Rect, TriangleDrawDirection.RIGHT);
 				IncrementBoxPosition();
 				m_CustomColorViewBox = m_ColorBox_Rect;
 				using (Pen pen = new Pen(m_BoxBdrColor))
 					m_graphics.DrawRectangle(pen, m_CustomColorViewBox);
 				m_DropDownTriangle_Rect.X = m_BoxGrid_Rect.Width - m_DropDownTriangle_Rect.Width - 4;
 				m_DropDownTriangle_Rect.Y = m_BoxGrid_Rect.Height;
-				DrawTriangle(m_graphics, m_DropDownTriangle_Rect, (int) TriangleDrawDirection.DOWN);
+				DrawTriangle(m_graphics, m_DropDownTriangle_Rect, TriangleDrawDirection.DOWN);
 				m_ColorImage_Dest_Rect.X = (Width - m_ColorImage_Rect.Width) / 2;
 				m_ColorImage_Dest_Rect.Y = m_BoxGrid_Rect.Height + m_DropDownTriangle_Rect.Height + 2 + 1;
 				m_ColorImage_Dest_Rect.Width = m_ColorImage_Rect.Width;
@@ -307,13 +307,13 @@ namespace NORSALIO
 					{
 						bdrColor = m_BackColor;
 						Height = m_OpenHeight;
-						DrawTriangle(g, m_DropDownTriangle_Rect, (int) TriangleDrawDirection.UP);
+						DrawTriangle(g, m_DropDownTriangle_Rect, TriangleDrawDirection.UP);
 					}
 					else
 					{
 						bdrColor = m_BdrColor;
 						Height = m_ClosedHeight;
-						DrawTriangle(g, m_DropDownTriangle_Rect, (int) TriangleDrawDirection.DOWN);
+						DrawTriangle(g, m_DropDownTriangle_Rect, TriangleDrawDirection.DOWN);
 					}
 					m_BitmapIsDisplayed = ! m_BitmapIsDisplayed;
 					using (Pen pen = new Pen(bdrColor))
@@ -542,27 +542,27 @@ namespace NORSALIO
 			}
 		}
 
-		private void DrawTriangle(Graphics graphicsObject, Rectangle rectangle, int drawDirection)
+		private void DrawTriangle(Graphics graphicsObject, Rectangle rectangle, TriangleDrawDirection drawDirection)
 		{
 			Point[] arrowPoints = new Point[3];
 			switch (drawDirection)
 			{
-				case (int) TriangleDrawDirection.LEFT:
+				case TriangleDrawDirection.LEFT:
 					arrowPoints[0] = new Point(rectangle.X, rectangle.Y);
 					arrowPoints[1] = new Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height / 2);
 					arrowPoints[2] = new Point(rectangle.X, rectangle.Y + rectangle.Height);
 					break;
-				case (int) TriangleDrawDirection.RIGHT:
+				case TriangleDrawDirection.RIGHT:
 					arrowPoints[0] = new Point(rectangle.X + rectangle.Width, rectangle.Y);
 					arrowPoints[1] = new Point(rectangle.X, rectangle.Y + rectangle.Height / 2);
 					arrowPoints[2] = new Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height);
 					break;
-				case (int) TriangleDrawDirection.UP:
+				case TriangleDrawDirection.UP:
 					arrowPoints[0] = new Point(rectangle.X + rectangle.Width / 2, rectangle.Y);
 					arrowPoints[1] = new Point(rectangle.X, rectangle.Y + rectangle.Height);
 					arrowPoints[2] = new Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height);
 					break;
-				case (int) TriangleDrawDirection.DOWN:
+				case TriangleDrawDirection.DOWN:
 					arrowPoints[0] = new Point(rectangle.X + rectangle.Width, rectangle.Y);
 					arrowPoints[1] = new Point(rectangle.X, rectangle.Y);
 					arrowPoints[2] = new Point(rectangle.X + rectangle.Width / 2, rectangle.Y + rectangle.Height);
@@ -574,12 +574,12 @@ namespace NORSALIO
 				graphicsObject.FillPolygon(brush, arrowPoints);
 		}
 		
-		private void DrawArrow(Graphics graphicsObject, Rectangle rectangle, int drawDirection)
+		private void DrawArrow(Graphics graphicsObject, Rectangle rectangle, TriangleDrawDirection drawDirection)
 		{
 			Point[] arrowPoints = new Point[8];
 			switch (drawDirection)
 			{
-				case (int) TriangleDrawDirection.RIGHT:
+				case TriangleDrawDirection.RIGHT:
 					arrowPoints[0] = new Point(rectangle.X, rectangle.Y + rectangle.Height / 2);
 					arrowPoints[1] = new Point(rectangle.X + rectangle.Width / 3, rectangle.Y);
 					arrowPoints[2] = new Point(rectangle.X + rectangle.Width / 3, rectangle.Y + rectangle.Height / 3);
@@ -589,11 +589,11 @@ namespace NORSALIO
 					arrowPoints[6] = new Point(rectangle.X + rectangle.Width / 3, rectangle.Y + rectangle.Height);
 					arrowPoints[7] = new Point(rectangle.X, rectangle.Y + rectangle.Height / 2);
 					break;
-				case (int) TriangleDrawDirection.LEFT:
+				case TriangleDrawDirection.LEFT:
 					break;
-				case (int) TriangleDrawDirection.UP:
+				case TriangleDrawDirection.UP:
 					break;
-				case (int) TriangleDrawDirection.DOWN:
+				case TriangleDrawDirection.DOWN:
 					break;
 			}
 			using (SolidBrush brush = new SolidBrush(m_BackColor))

@@ -558,9 +558,9 @@ namespace NORSALIO
 
 			tabBounds.Inflate(-n, -n);
 			if (ColorTabPosition == NORSALIO.ColorTabPosition.Top) {
-				DrawShape.Triangle(g, tabBounds, _TabStyle.ForeColor, 4);
+				DrawShape.Triangle(g, tabBounds, _TabStyle.ForeColor, TriangleDrawDirection.DOWN);
 			} else {
-				DrawShape.Triangle(g, tabBounds, _TabStyle.ForeColor, 3);
+				DrawShape.Triangle(g, tabBounds, _TabStyle.ForeColor, TriangleDrawDirection.UP);
 			}
 		}
 

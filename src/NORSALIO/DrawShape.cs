@@ -93,34 +93,30 @@ namespace NORSALIO
 		}
 
 
-		internal static void Triangle(Graphics graphicsObject, Rectangle rectangle, Color color, int drawDirection)
+		internal static void Triangle(Graphics graphicsObject, Rectangle rectangle, Color color, TriangleDrawDirection drawDirection)
 		{
 			Point[] trianglePoints = new Point[3];
 
 			switch (drawDirection)
 			{
-				// LEFT TRIANGLE
-				case 1:
+				case TriangleDrawDirection.LEFT:
 					trianglePoints[0] = new Point(rectangle.X, rectangle.Y);
 					trianglePoints[1] = new Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height / 2);
 					trianglePoints[2] = new Point(rectangle.X, rectangle.Y + rectangle.Height);
 					break;
 			
-				// RIGHT TRIANGLE
-				case 2:
+				case TriangleDrawDirection.RIGHT:
 					trianglePoints[0] = new Point(rectangle.X + rectangle.Width, rectangle.Y);
 					trianglePoints[1] = new Point(rectangle.X, rectangle.Y + rectangle.Height / 2);
 					trianglePoints[2] = new Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height);
 					break;
 
-				// BOTTOM TRIANGLE
-				case 3:
+				case TriangleDrawDirection.UP:
 					trianglePoints[0] = new Point(rectangle.X + rectangle.Width / 2, rectangle.Y);
 					trianglePoints[1] = new Point(rectangle.X, rectangle.Y + rectangle.Height);
 					trianglePoints[2] = new Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height);	
 					break;
-				// TOP TRIANGLE
-				case 4:
+				case TriangleDrawDirection.DOWN:
 					trianglePoints[0] = new Point(rectangle.X + rectangle.Width , rectangle.Y);
 					trianglePoints[1] = new Point(rectangle.X, rectangle.Y);
 					trianglePoints[2] = new Point(rectangle.X + rectangle.Width / 2, rectangle.Y + rectangle.Height);
@@ -133,14 +129,13 @@ namespace NORSALIO
 		}
 
 
-		internal static void Arrow(Graphics graphicsObject, Rectangle rectangle, Color color, int drawDirection)
+		internal static void Arrow(Graphics graphicsObject, Rectangle rectangle, Color color, TriangleDrawDirection drawDirection)
 		{
 			Point[] arrowPoints = new Point[8];
 
 			switch (drawDirection)
 			{
-				// RIGHT ARROW	
-				case 2:
+				case TriangleDrawDirection.RIGHT:
 					arrowPoints[0] = new Point(rectangle.X, rectangle.Y + rectangle.Height / 2);
 					arrowPoints[1] = new Point(rectangle.X + rectangle.Width / 3, rectangle.Y);
 					arrowPoints[2] = new Point(rectangle.X + rectangle.Width / 3, rectangle.Y + rectangle.Height / 3);
@@ -151,8 +146,7 @@ namespace NORSALIO
 					arrowPoints[7] = new Point(rectangle.X, rectangle.Y + rectangle.Height / 2);
 					break;
 	
-					// DOWN ARROW	
-				case 4:
+				case TriangleDrawDirection.DOWN:
 					arrowPoints[0] = new Point(rectangle.X + rectangle.Width / 3, rectangle.Y);
 					arrowPoints[1] = new Point(rectangle.X + rectangle.Width / 3 * 2, rectangle.Y);
 					arrowPoints[2] = new Point(rectangle.X + rectangle.Width / 3 * 2, rectangle.Y + rectangle.Height / 3 * 2);
