@@ -139,10 +139,10 @@ namespace NORSALIO
 		{
 			ColorPickerPopup oldPopup = m_colorPickerPopup;
 			switch (m_paletteEnumSelected) {
-				case (ColorPicker.ColorPalette.Office):
+				case ColorPalette.Office:
 					m_colorPickerPopup = new ColorPickerPopup(OfficeColors, m_AllowFullOpen);
 					break;
-				case (ColorPicker.ColorPalette.Basic):
+				case ColorPalette.Basic:
 					m_colorPickerPopup = new ColorPickerPopup(BasicColors, m_AllowFullOpen);
 					break;
 			}
@@ -177,7 +177,7 @@ namespace NORSALIO
 			popUpLocation = new Point(this.Left, this.Bottom + 1);
 
 			Point basePoint = this.Parent.PointToScreen(this.Parent.Location);
-			Point basePoint2 = ((Control)this.TopLevelControl).PointToScreen(this.Parent.Location);
+			Point basePoint2 = this.TopLevelControl.PointToScreen(this.Parent.Location);
 
 			popUpLocation.Offset(basePoint.X - basePoint2.X, basePoint.Y - basePoint2.Y);
 
@@ -205,13 +205,13 @@ namespace NORSALIO
 
 		private void OnColorPickerColorChanged(object sender, EventArgs e)
 		{
-			if ((m_ColorChanged != null))
+			if (m_ColorChanged != null)
 				m_ColorChanged(this, e);
 		}
 
 		private void OnColorPickerCloseUp(object sender, EventArgs e)
 		{
-			if ((m_CloseUp != null))
+			if (m_CloseUp != null)
 				m_CloseUp(this, e);
 		}
 

@@ -29,12 +29,12 @@ namespace NORSALIO
 		{
 			int height = rect.Height;
 			int step = rect.Height / height;
-			float startRed = (float) (start.R);
-			float redStep = ((float) (end.R) - (float) (start.R)) / (float) height;
-			float startGreen = (float) (start.G);
-			float greenStep = ((float) (end.G) - (float) (start.G)) / (float) height;
-			float startBlue = (float) (start.B);
-			float blueStep = ((float) (end.B) - (float) (start.B)) / (float) height;
+			float startRed = start.R;
+			float redStep = (end.R - start.R) / (float) height;
+			float startGreen = start.G;
+			float greenStep = (end.G - start.G) / (float) height;
+			float startBlue = start.B;
+			float blueStep = (end.B - start.B) / (float) height;
 			for (int count = 0; count < height; count += step)
 			{
 				using (SolidBrush brush = new SolidBrush(Color.FromArgb((int) startRed, (int) startGreen, (int) startBlue)))
@@ -58,12 +58,12 @@ namespace NORSALIO
 		{
 			int width = rect.Width;
 			int step = rect.Width / width;
-			float startRed = (float) (start.R);
-			float redStep = ((float) (end.R) - (float) (start.R)) / (float) width;
-			float startGreen = (float) (start.G);
-			float greenStep = ((float) (end.G) - (float) (start.G)) / (float) width;
-			float startBlue = (float) (start.B);
-			float blueStep = ((float) (end.B) - (float) (start.B)) / (float) width;
+			float startRed = start.R;
+			float redStep = (end.R - start.R) / (float) width;
+			float startGreen = start.G;
+			float greenStep = (end.G - start.G) / (float) width;
+			float startBlue = start.B;
+			float blueStep = (end.B - start.B) / (float) width;
 			for (int count = 0; count < width; count += step)
 			{
 				using (SolidBrush brush = new SolidBrush(Color.FromArgb((int) startRed, (int) startGreen, (int) startBlue)))
@@ -175,7 +175,7 @@ namespace NORSALIO
 			}
 			set
 			{
-				((System.Array) value).CopyTo(m_CustomPalette, 0);
+				value.CopyTo(m_CustomPalette, 0);
 			}
 		}
 		
@@ -185,7 +185,7 @@ namespace NORSALIO
 			m_AllowFullOpen = AllowFullOpen;
 			m_BitmapIsDisplayed = false;
 			m_NextCustomColorBox = -1;
-			m_numRows = (int) (System.Math.Floor((double) (m_CurrentPalette.GetUpperBound(0) / m_numCols)));
+			m_numRows = m_CurrentPalette.GetUpperBound(0) / m_numCols;
 			if (m_numRows * m_numCols < (m_CurrentPalette.GetUpperBound(0) + 1))
 			{
 				m_numRows = m_numRows + 1;
@@ -227,7 +227,7 @@ namespace NORSALIO
 				{
 					if (m_CustomPalette[count] != 0)
 					{
-						using (SolidBrush brush = new SolidBrush(Color.FromArgb(Convert.ToInt32(m_CustomPalette[count]))))
+						using (SolidBrush brush = new SolidBrush(Color.FromArgb(m_CustomPalette[count])))
 							m_graphics.FillRectangle(brush, m_ColorBox_Rect);
 					}
 					else
@@ -296,9 +296,8 @@ namespace NORSALIO
 			}
 			if (m_AllowFullOpen)
 			{
-				Graphics g;
+				Graphics g = CreateGraphics();
 				Color bdrColor;
-				g = CreateGraphics();
 				if (m_DropDownTriangle_Rect.Contains(e.X, e.Y))
 				{
 					using (Pen pen = new Pen(m_BoxBdrColor))
@@ -360,7 +359,7 @@ namespace NORSALIO
 				{
 					if (m_CustomColorRect[count].Contains(e.X, e.Y))
 					{
-						m_SelectedColor = Color.FromArgb((int) m_CustomPalette[count]);
+						m_SelectedColor = Color.FromArgb(m_CustomPalette[count]);
 						CloseColorPickerPopup();
 						break;
 					}
@@ -450,8 +449,7 @@ namespace NORSALIO
 
 		private void UpdateHoverSelection(MouseEventArgs e)
 		{
-			Graphics g;
-			g = CreateGraphics();
+			Graphics g = CreateGraphics();
 			using (Pen pen = new Pen(this.m_BoxBdrColor))
 				g.DrawRectangle(pen, this.m_PrevHoverSel);
 			if (m_BoxGrid_Rect.Contains(e.X, e.Y))
@@ -481,7 +479,7 @@ namespace NORSALIO
 				{
 					if (m_CustomColorRect[count].Contains(e.X, e.Y))
 					{
-						m_SelectedColor = Color.FromArgb((int) m_CustomPalette[count]);
+						m_SelectedColor = Color.FromArgb(m_CustomPalette[count]);
 						m_PrevHoverSel = m_CurrentHoverSel;
 						m_CurrentHoverSel = m_CustomColorRect[count];
 						g.DrawRectangle(m_HoverSelPen, m_CurrentHoverSel);
@@ -499,13 +497,13 @@ namespace NORSALIO
 		private void GetCellIndex(int x, int y)
 		{
 			//set m_currentCol
-			m_currentCol = (int) (System.Math.Floor((double) (x / (m_ColorBox_Rect.Width + m_boxMargin))));
+			m_currentCol = x / (m_ColorBox_Rect.Width + m_boxMargin);
 			if (m_currentCol > m_numCols - 1)
 			{
 				m_currentCol = m_numCols - 1;
 			}
 			//set m_currentRow
-			m_currentRow = (int) (System.Math.Floor((double) (y / (m_ColorBox_Rect.Height + m_boxMargin))));
+			m_currentRow = y / (m_ColorBox_Rect.Height + m_boxMargin);
 			if (m_currentRow == m_numRows)
 			{
 				m_currentRow = m_numRows - 1;

@@ -183,7 +183,7 @@ namespace NORSALIO
 
 		public void OnSelectedTabChanged(EventArgs e)
 		{
-			if ((m_SelectedTabChanged != null)) {
+			if (m_SelectedTabChanged != null) {
 				m_SelectedTabChanged(this, e);
 			}
 		}
